@@ -25,16 +25,16 @@ public class LevelManager : MonoBehaviour {
 		manager = GameObject.Find ("Manager");
 		totalOpponentVehicles = opponentVehicles.Length;
 		totalPlayerVehicles = playerVehicles.Length;
-		// Only the vehicle at SelectionManager.currentIndex is activated; with an index out of
+		// Only the vehicle at StoreManager.currentItem is activated; with an index out of
 		// range, none is and currentPlayerVehicle stays null.
 		for (int i = 0; i < totalPlayerVehicles; i++) {
-			if (i == SelectionManager.currentIndex) {
+			if (i == StoreManager.currentItem) {
 				playerVehicles [i].SetActive (true);
 				currentPlayerVehicle = playerVehicles [i];
 				break;
 			}
 		}
-		if (SelectionManager.gameMode=="timeChallange") 
+		if (StoreManager.gameMode=="timeChallange") 
 		{
 
 			DescText.text = "Reach the finish line in given time";

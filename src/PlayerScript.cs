@@ -79,7 +79,7 @@ public class PlayerScript : MonoBehaviour {
 				
 			// Only the carrier and timeChallange modes end the race here.
 			if (playerLap > totalLaps) {
-				switch (SelectionManager.gameMode) {
+				switch (StoreManager.gameMode) {
 				case "carrier":
 					print ("Here in carrier");
 					raceManager.GetComponent<RaceManager> ().RaceEnd ();

@@ -77,7 +77,7 @@ public class RaceManager : MonoBehaviour
 
         // The mode name must match this spelling exactly, or the timer panel is hidden and the
         // countdown never runs.
-        if (SelectionManager.gameMode != "timeChallange")
+        if (StoreManager.gameMode != "timeChallange")
         {
             timerBg.SetActive(false);
         }
@@ -99,7 +99,7 @@ public class RaceManager : MonoBehaviour
     {
 
         // The countdown holds while the game is paused and runs only in time-challenge mode.
-        if (Time.timeScale != 0 && SelectionManager.gameMode == "timeChallange")
+        if (Time.timeScale != 0 && StoreManager.gameMode == "timeChallange")
         {
             if (startTimer)
             {
@@ -219,7 +219,7 @@ public class RaceManager : MonoBehaviour
 
     /// <summary>
     /// Ends a normal race. Whether the race counts as won depends on both the place and the level.
-    /// Lower places win on fewer levels: 1st wins Level1–10, 2nd Level1–9, 3rd Level1–6, and 4th
+    /// Lower places win on fewer levels: 1st wins Level1–11, 2nd Level1–9, 3rd Level1–6, and 4th
     /// Level1–3.
     /// </summary>
     public void RaceEnd()
@@ -252,6 +252,7 @@ public class RaceManager : MonoBehaviour
                     case "Level8":
                     case "Level9":
                     case "Level10":
+                    case "Level11":
 
                         UiManager.GetComponent<UIController>().LevelCleared();
 

@@ -517,20 +517,20 @@ public class StoreManager : MonoBehaviour
 
 	public void RemoveAdsButton()
 	{
-		
+		IAPManager.Instance.PurchaseRemoveADS();
 	}
 
 	public void Inapp1()
 	{
-		
+		IAPManager.Instance.PurchaseCashPack(1);
 	}
 	public void Inapp2()
 	{
-		
+		IAPManager.Instance.PurchaseCashPack(2);
 	}
 	public void Inapp3()
 	{
-		
+		IAPManager.Instance.PurchaseCashPack(3);
 	}
 
 	public void PlayButton()
