@@ -153,6 +153,17 @@ public class RaceTests : EngineTest
     }
 
     [Fact]
+    public void TheNextButtonAfterAWinReopensLevelSelectionWithTheNextLevelUnlocked ()
+    {
+        Finish ("Level2", 1);
+        Find<UIController> ().OnNextButton ();
+        Scenes.Run (0.25f);
+        var store = Find<StoreManager> ();
+        Assert.True (store.LevelSelectionPanel.activeSelf && !store.CarsParent.activeSelf && !UIController.fromNextButton);
+        Assert.Equal (new[] { true, true, true, false }, store.LevelButtons.Take (4).Select (b => b.interactable));
+    }
+
+    [Fact]
     public void TheTimeChallengeFailsAtZeroAndPaysOnlyTheOvertakesOnce ()
     {
         var race = Race ("Level1", "timeChallange", time: 3);

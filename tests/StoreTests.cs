@@ -129,18 +129,4 @@ public class StoreTests : EngineTest
         Scenes.Run (0.25f);
         Assert.Equal ((10, "Level7"), (Application.loadedLevel, Application.loadedLevelName));
     }
-
-    [Fact]
-    public void TheNextButtonOfARaceReopensLevelSelectionWithTheWonLevelsUnlocked ()
-    {
-        StoreManager.gameMode = "timeChallange";
-        PlayerPrefs.SetInt ("MaxClearedLevelNoTimer", 4);
-        Load ("Level3");
-        Find<UIController> ().OnNextButton ();
-        Scenes.Run (0.25f);
-        var store = Find<StoreManager> ();
-        Assert.True (store.LevelSelectionPanel.activeSelf && !store.CarsParent.activeSelf);
-        Assert.Equal (2, Unlocked (store));
-        Assert.False (UIController.fromNextButton);
-    }
 }

@@ -180,7 +180,7 @@ namespace UnityEngine
         public Vector2 deltaPosition;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved }
 
     public enum KeyCode { Escape = 27 }
 
