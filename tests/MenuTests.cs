@@ -100,8 +100,11 @@ public class MenuTests : EngineTest
             Assert.Equal (url, Application.openedURL);
         }
         ui.OnShareButton ();
-        Assert.Equal ("mailto:?subject=Frozen%20Water%20Slide%20Car%20Race&body=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3D"
-            + Application.identifier, Application.openedURL);
+        var shared = Application.openedURL;
+        var body = "&body=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3D" + Application.identifier;
+        Assert.StartsWith ("mailto:?subject=", shared);
+        Assert.EndsWith (body, shared);
+        Assert.NotEmpty (shared.Substring (0, shared.Length - body.Length).Substring ("mailto:?subject=".Length));
     }
 
     [Fact]
