@@ -23,8 +23,7 @@ public class Playerrespawn : MonoBehaviour
     }
 
     /// <summary>
-    /// The car only moves when the loop reaches its last index above zero, so fewer than two spawn
-    /// points leave it where it is.
+    /// The car moves when the loop reaches its last index, so a single spawn point is used too.
     /// </summary>
     public void Respawn()
     {
@@ -52,18 +51,18 @@ public class Playerrespawn : MonoBehaviour
                     currentMinDistance = currentDistance;
                     curentSpawnPoint = spawnPoints[i];
                 }
-                if (i == spawnPoints.Length - 1)
-                {
+            }
+            if (i == spawnPoints.Length - 1)
+            {
 
-                    // Adding one unit to y places the car just above the point rather than at its
-                    // height.
-                    respawnPosition = new Vector3(curentSpawnPoint.transform.position.x, curentSpawnPoint.transform.position.y + 1f, curentSpawnPoint.transform.position.z);
-                    playerCar.transform.position = respawnPosition;
-                    playerCar.transform.LookAt(spawnPoints[i].transform);
-                    rotation = Quaternion.Euler(curentSpawnPoint.transform.localRotation.x, curentSpawnPoint.transform.localRotation.y, curentSpawnPoint.transform.localRotation.z);
-                    // This rotation replaces the one LookAt set on the line above.
-                    playerCar.transform.rotation = rotation;
-                }
+                // Adding one unit to y places the car just above the point rather than at its
+                // height.
+                respawnPosition = new Vector3(curentSpawnPoint.transform.position.x, curentSpawnPoint.transform.position.y + 1f, curentSpawnPoint.transform.position.z);
+                playerCar.transform.position = respawnPosition;
+                playerCar.transform.LookAt(spawnPoints[i].transform);
+                rotation = curentSpawnPoint.transform.localRotation;
+                // This rotation replaces the one LookAt set on the line above.
+                playerCar.transform.rotation = rotation;
             }
         }
 

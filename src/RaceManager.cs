@@ -58,10 +58,10 @@ public class RaceManager : MonoBehaviour
     /// One flag per rival, true while that rival counts as behind the player. It has three entries,
     /// so LateUpdate can index at most three rival cars.
     /// </summary>
-    bool[] opponentLogicBool = new bool[] { true, true, true };
+    bool[] opponentLogicBool = new bool[] { false, false, false };
     /// <summary>
-    /// Starts last of four with every flag true. The first frames that find a rival ahead clear its
-    /// flag, but the cap in LateUpdate keeps the place at 4.
+    /// Starts last of four with every flag false, so each rival counts as ahead until the player
+    /// passes it.
     /// </summary>
     int position = 4;
 
@@ -232,8 +232,8 @@ public class RaceManager : MonoBehaviour
          
                 print("Case: " + position);
 
-                // The best level is saved from the build index for any finishing place, before it
-                // is known whether this level was won.
+                // First place wins every level, so the best level is saved from the build index
+                // here, before the level is looked up.
                 if(PlayerPrefs.GetInt("MaxClearedLevelNo")<Application.loadedLevel)
                 {
                     PlayerPrefs.SetInt("MaxClearedLevelNo", Application.loadedLevel);
@@ -278,10 +278,6 @@ public class RaceManager : MonoBehaviour
 
                 print("Case: " + position);
 
-                if (PlayerPrefs.GetInt("MaxClearedLevelNo") < Application.loadedLevel)
-                {
-                    PlayerPrefs.SetInt("MaxClearedLevelNo", Application.loadedLevel);
-                }
 
 
                 switch (Application.loadedLevelName)
@@ -317,6 +313,10 @@ public class RaceManager : MonoBehaviour
                     case "Level8":
                     case "Level9":
 
+                        if (PlayerPrefs.GetInt("MaxClearedLevelNo") < Application.loadedLevel)
+                        {
+                            PlayerPrefs.SetInt("MaxClearedLevelNo", Application.loadedLevel);
+                        }
                         UiManager.GetComponent<UIController>().LevelCleared();
 
                         missionrewardtext = GameObject.Find("MissionRewardText");
@@ -339,10 +339,6 @@ public class RaceManager : MonoBehaviour
 
                 print("Case: " + position);
 
-                if (PlayerPrefs.GetInt("MaxClearedLevelNo") < Application.loadedLevel)
-                {
-                    PlayerPrefs.SetInt("MaxClearedLevelNo", Application.loadedLevel);
-                }
 
 
 
@@ -375,6 +371,10 @@ public class RaceManager : MonoBehaviour
                     case "Level5":
                     case "Level6":
 
+                        if (PlayerPrefs.GetInt("MaxClearedLevelNo") < Application.loadedLevel)
+                        {
+                            PlayerPrefs.SetInt("MaxClearedLevelNo", Application.loadedLevel);
+                        }
                         UiManager.GetComponent<UIController>().LevelCleared();
 
                         missionrewardtext = GameObject.Find("MissionRewardText");
@@ -399,16 +399,13 @@ public class RaceManager : MonoBehaviour
                 print("Case: " + position);
 
 
-                if (PlayerPrefs.GetInt("MaxClearedLevelNo") < Application.loadedLevel)
-                {
-                    PlayerPrefs.SetInt("MaxClearedLevelNo", Application.loadedLevel);
-                }
 
                 switch (Application.loadedLevelName)
                 {
 
                     case "Level4":
                     case "Level5":
+                    case "Level6":
                     case "Level7":
                     case "Level8":
                     case "Level9":
@@ -433,6 +430,10 @@ public class RaceManager : MonoBehaviour
                     case "Level2":
                     case "Level3":
 
+                        if (PlayerPrefs.GetInt("MaxClearedLevelNo") < Application.loadedLevel)
+                        {
+                            PlayerPrefs.SetInt("MaxClearedLevelNo", Application.loadedLevel);
+                        }
                         UiManager.GetComponent<UIController>().LevelCleared();
 
                         missionrewardtext = GameObject.Find("MissionRewardText");
@@ -476,7 +477,6 @@ public class RaceManager : MonoBehaviour
                 }
 
 
-                // Level6 is not in this list, so on it nothing is shown or paid.
                 switch (Application.loadedLevelName)
                 {
                     case "Level2":
@@ -484,6 +484,7 @@ public class RaceManager : MonoBehaviour
                     case "Level4":
                     case "Level5":
                     case "Level1":
+                    case "Level6":
 
                     case "Level7":
                     case "Level8":

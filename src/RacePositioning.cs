@@ -10,7 +10,8 @@ public class RacePositioning : MonoBehaviour
 
     /// <summary>
     /// These fields are static, so all instances share them. Each opponent's copy writes its own
-    /// pair, and the player's copy reads all of them in LateUpdate.
+    /// pair, and the player's copy reads all of them in LateUpdate and puts them back to these
+    /// values in Start, as they outlive the race.
     /// </summary>
     static int opponent1wp= 1;
     static int opponent2wp = 2;
@@ -48,7 +49,7 @@ public class RacePositioning : MonoBehaviour
     /// </summary>
     int totalCheckpoint = 56; 
     /// <summary>
-    /// Stays 1 until GetTotalLaps reads the level's value.
+    /// Opponents read the level's value in Start; the player's copy stays 1 until GetTotalLaps.
     /// </summary>
     int totalLaps=1;
 
@@ -80,7 +81,8 @@ public class RacePositioning : MonoBehaviour
         // null.
         if (this.gameObject.name == "PlayerCar")
         {
-
+            opponent1wp = 1; opponent2wp = 2; opponent3wp = 3; opponent4wp = 4;
+            opponent1lap = opponent2lap = opponent3lap = opponent4lap = 1;
 
             totalCash = GameObject.Find("totalCashText");
             overtakecash = GameObject.Find("overtakesText");
@@ -105,6 +107,10 @@ public class RacePositioning : MonoBehaviour
                 // On Level1 the finish marker also appears 20 s in, whatever the lap.
                 Invoke("ActivateFinish", 20);
             }
+        }
+        else
+        {
+            totalLaps = GameObject.Find("LevelManager").GetComponent<LevelManager>().totalLaps;
         }
     }
 

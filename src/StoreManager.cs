@@ -480,7 +480,7 @@ public class StoreManager : MonoBehaviour
 	{
 		MusicController.Instance.PlayButtonSound();
 		// Shared OK handler: it closes whichever of the two panels is open. From level selection
-		// it locks only buttons 1 to 4, unlike the back paths, which lock 1 to 9.
+		// it locks buttons 1 to 9, as the back paths do.
 		if(LessCashUIPanel.activeInHierarchy)
 		{
 			LessCashUIPanel.SetActive(false);
@@ -494,6 +494,11 @@ public class StoreManager : MonoBehaviour
 			LevelButtons[2].interactable=false;
 			LevelButtons[3].interactable=false;
 			LevelButtons[4].interactable=false;
+			LevelButtons[5].interactable=false;
+			LevelButtons[6].interactable=false;
+			LevelButtons[7].interactable=false;
+			LevelButtons[8].interactable=false;
+			LevelButtons[9].interactable=false;
 		}
 	}
 	/// <summary>

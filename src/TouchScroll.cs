@@ -30,7 +30,7 @@ public class TouchScroll : MonoBehaviour
 				{
 					if(gameObject.GetComponent<RectTransform>().anchoredPosition.x > -600){
 						 
-						transform.Translate(touchDeltaPosition.x + 10 * speed, 0, 0);
+						transform.Translate(touchDeltaPosition.x * speed, 0, 0);
 					}
 				}
 			}

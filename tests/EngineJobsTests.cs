@@ -29,12 +29,14 @@ public class EngineJobsTests : EngineTest
             car = Scenes.Make ("PlayerCar");
             car.transform.position = new Vector3 (10, 0, 0);
             var far = Scenes.Make ("Far", tag: "Respawn");
-            Scenes.Make ("Near", tag: "Respawn").transform.position = new Vector3 (8, 2, 0);
+            var near = Scenes.Make ("Near", tag: "Respawn").transform;
+            (near.position, near.rotation) = (new Vector3 (8, 2, 0), Quaternion.Euler (0, 90, 0));
             respawner = Scenes.Add<Playerrespawn> ("Respawner");
             respawner.spawnPoints = new[] { far };
         });
         respawner.Respawn ();
         Assert.Equal (new Vector3 (8, 3, 0), car.transform.position);
+        Assert.Equal (Quaternion.Euler (0, 90, 0), car.transform.rotation);
     }
 
     [Fact]
@@ -139,7 +141,7 @@ public class EngineJobsTests : EngineTest
         });
         Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2 (-50, 0) } };
         EngineHost.Frame (0.25f);
-        Assert.Equal (-140, panel.anchoredPosition.x);
+        Assert.Equal (-150, panel.anchoredPosition.x);
         panel.anchoredPosition = new Vector2 (-650, 0);
         EngineHost.Frame (0.25f);
         Assert.Equal (-599, panel.anchoredPosition.x);

@@ -133,6 +133,9 @@ public class RaceTests : EngineTest
         Assert.True (GameObject.Find ("LevelClearedPanel").activeSelf);
         Assert.Equal (("1000", "300", "1300"), Result ());
         Assert.Equal ((1300, 3), (PlayerPrefs.GetInt ("UserEarnedCash"), PlayerPrefs.GetInt ("MaxClearedLevelNo")));
+        race = Race ("Level1");
+        Scenes.Cross (Player, "1");
+        Assert.Equal ("1/4", race.positionText.text);
     }
 
     [Fact]
@@ -140,15 +143,15 @@ public class RaceTests : EngineTest
     {
         var table = new[] {
             ("Level11", 1, true), ("Level9", 2, true), ("Level10", 2, false), ("Level6", 3, true),
-            ("Level7", 3, false), ("Level3", 4, true), ("Level4", 4, false)
+            ("Level7", 3, false), ("Level3", 4, true), ("Level4", 4, false), ("Level6", 4, false)
         };
         foreach (var (level, place, won) in table) {
             PlayerPrefs.DeleteAll ();
             Finish (level, place);
             int overtakes = 4 - place;
-            Assert.Equal ((level, won), (level, GameObject.Find ("LevelClearedPanel") != null));
+            Assert.Equal ((level, won, !won), (level, GameObject.Find ("LevelClearedPanel") != null, GameObject.Find ("LevelFailedPanel") != null));
             Assert.Equal ((won ? 1000 : 0) + overtakes * 100, PlayerPrefs.GetInt ("UserEarnedCash"));
-            Assert.Equal (Application.loadedLevel, PlayerPrefs.GetInt ("MaxClearedLevelNo"));
+            Assert.Equal (won ? Application.loadedLevel : 0, PlayerPrefs.GetInt ("MaxClearedLevelNo"));
         }
     }
 
@@ -182,11 +185,14 @@ public class RaceTests : EngineTest
     [Fact]
     public void FinishingTheTimeChallengeClearsTheLevelAndSavesItsOwnProgress ()
     {
-        Race ("Level2", "timeChallange");
-        Lap (Player);
-        Assert.True (GameObject.Find ("LevelClearedPanel").activeSelf);
-        Assert.False (RaceManager.startTimer);
-        Assert.Equal ((1000, 4, 0), (PlayerPrefs.GetInt ("UserEarnedCash"), PlayerPrefs.GetInt ("MaxClearedLevelNoTimer"), PlayerPrefs.GetInt ("MaxClearedLevelNo")));
+        foreach (var level in new[] { "Level6", "Level2" }) {
+            PlayerPrefs.DeleteAll ();
+            Race (level, "timeChallange");
+            Lap (Player);
+            Assert.True (GameObject.Find ("LevelClearedPanel").activeSelf);
+            Assert.False (RaceManager.startTimer);
+        }
+        Assert.Equal ((1300, 4, 0), (PlayerPrefs.GetInt ("UserEarnedCash"), PlayerPrefs.GetInt ("MaxClearedLevelNoTimer"), PlayerPrefs.GetInt ("MaxClearedLevelNo")));
     }
 
     [Fact]
@@ -241,6 +247,11 @@ public class RaceTests : EngineTest
         Assert.Equal (5300, PlayerPrefs.GetInt ("UserEarnedCash"));
         var opponent = GameObject.Find ("opponent1");
         Scenes.Cross (opponent, "56");
+        Assert.True (opponent.GetComponent<RCC_CarControllerV3> ().engineRunning);
+        Scenes.Cross (opponent, "56");
         Assert.False (opponent.GetComponent<RCC_CarControllerV3> ().engineRunning);
+        Load ("Level1");
+        Scenes.Cross (player.gameObject, "4");
+        Assert.Equal ("1/4", player.PositionText.text);
     }
 }

@@ -15,7 +15,7 @@ public class StoreTests : EngineTest
         return Find<StoreManager> ();
     }
 
-    static int Unlocked (StoreManager store) => store.LevelButtons.Skip (1).TakeWhile (b => b.interactable).Count ();
+    static int Unlocked (StoreManager store) => store.LevelButtons.Skip (1).Count (b => b.interactable);
 
     [Fact]
     public void BrowsingStepsThroughTheCarsWithWrapAround ()
